@@ -10,7 +10,7 @@ namespace LinkArtifactSocket
         /// Every endpoint below is built from Host at that moment, so Host must stay declared above
         /// them. Reassigning Host later does not change endpoints already built.
         /// </summary>
-        public static string Host = "http://203.0.113.10:8080/";
+        public static string Host = System.Configuration.ConfigurationManager.AppSettings["Host"] ?? "http://203.0.113.10:8080/";
         /// <summary>
         /// 加密解密用的KEY
         /// </summary>
@@ -187,6 +187,10 @@ namespace LinkArtifactSocket
         /// 设置文章备注
         /// </summary>
         public static string SetPsasMemo = Host + "/ClientAPI/Pass/SetPsasMemo";
+        /// <summary>
+        /// 获取网站前缀
+        /// </summary>
+        public static string GetWebPrefix = Host + "/ClientAPI/Web/GetWebPrefix";
         /// <summary>
         /// 获取文章信息
         /// </summary>
