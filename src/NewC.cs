@@ -585,6 +585,8 @@ System.Net.Security.SslPolicyErrors errors)
                 }
                 shuju = "!!@elsaRio@!!@elsaRio@!!" + shuju + "@elsaRio@!!@elsaRio@!!@elsaRio@";
                 string s = "";
+                // No end marker after the start marker: nothing between them.
+                if (shuju.IndexOf(wei, shuju.IndexOf(tou)) < 0) return "";
                 if (!pd)
                 {
                     string shuju3 = shuju.Substring(shuju.IndexOf(tou), shuju.Length - shuju.IndexOf(tou));
@@ -672,6 +674,7 @@ System.Net.Security.SslPolicyErrors errors)
                 }
                 shuju = "!!@elsaRio@!!@elsaRio@!!" + shuju + "@elsaRio@!!@elsaRio@!!@elsaRio@";
                 string str_r = "";
+                if (shuju.IndexOf(wei, shuju.LastIndexOf(tou)) < 0) return "";
                 if (!pd)
                 {
                     string shuju3 = shuju.Substring(shuju.LastIndexOf(tou), shuju.Length - shuju.LastIndexOf(tou));

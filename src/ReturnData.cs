@@ -32,7 +32,7 @@ namespace LinkArtifactSocket
         {
             try
             {
-                this.Code = Convert.ToInt32(NewC.GetString(Data.ToLower(), "\"code\":", ",", false, 0));
+                this.Code = Convert.ToInt32(NewC.GetString(Data.ToLower(), "\"code\":", ",", true, 0));
             }
             catch
             {
@@ -44,9 +44,9 @@ namespace LinkArtifactSocket
             {
                 // This first tries a msg that is the last field, ending in "}. If that gives
                 // nothing, it tries a msg followed by another field, ending in ",.
-                this.Msg = NewC.GetString(Data.ToLower(), "\"msg\":\"", "\"}", false, 0);
+                this.Msg = NewC.GetString(Data.ToLower(), "\"msg\":\"", "\"}", true, 0);
                 if (string.IsNullOrEmpty(this.Msg))
-                    this.Msg = NewC.GetString(Data.ToLower(), "\"msg\":\"", "\",", false, 0);
+                    this.Msg = NewC.GetString(Data.ToLower(), "\"msg\":\"", "\",", true, 0);
             }
             catch
             {
