@@ -264,7 +264,7 @@ namespace LinkArtifactSocket
                 MatchCollection ms = Regex.Matches(Text, @"<a .*?href.*?=.*?</a>", RegexOptions.IgnoreCase);
                 foreach (var item in ms)
                 {
-                    if (item.ToString().ToLower().Replace("'", "\"").Replace(" ", "").Replace("href=", "\"").Replace("'", "\"").Contains("\"" + Link.ToLower()))
+                    if (rd.Msg == string.Empty && item.ToString().ToLower().Replace("'", "\"").Replace(" ", "").Replace("href=", "\"").Replace("'", "\"").Contains("\"" + Link.ToLower()))
 
                     {
                         rd.Code = -1;
