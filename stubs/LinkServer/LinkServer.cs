@@ -111,36 +111,31 @@ namespace LinkServer
             return new JavaScriptSerializer().Serialize(answer);
         }
 
-        private string[] FindPass(NameValueCollection form)
-        {
-            return Passes.FirstOrDefault(pass => pass[0] == Field(form, "passid"));
-        }
-
         private string GetAllMemo()
         {
-            return Json(1, "", Passes.Select(pass => new Dictionary<string, object>
+            return Json(1, "", Passes.Select(pass => int.Parse(pass[0])).Select(id => new Dictionary<string, object>
             {
-                { "PassID", int.Parse(pass[0]) },
-                { "Memo", Memos.ContainsKey(int.Parse(pass[0])) ? Memos[int.Parse(pass[0])] : "" }
+                { "PassID", id },
+                { "Memo", Memos.ContainsKey(id) ? Memos[id] : "" }
             }).ToList());
         }
 
         private string GetPassInfo(NameValueCollection form)
         {
-            if (Field(form, "passid") == "") return Json(-1, "passid does not decrypt", new object[0]);
-            string[] pass = FindPass(form);
-            if (pass == null) return Json(-1, "no pass " + Field(form, "passid"), new object[0]);
+            string id = Field(form, "passid");
+            if (id == "") return Json(-1, "passid does not decrypt", new object[0]);
+            string[] pass = Passes.FirstOrDefault(item => item[0] == id);
+            if (pass == null) return Json(-1, "no pass " + id, new object[0]);
             return Json(1, "", new[] { new Dictionary<string, object> { { "Url", pass[1] }, { "ToUrl", pass[2] } } });
         }
 
         private string SetPsasMemo(NameValueCollection form)
         {
-            string memo = Field(form, "Memo");
-            if (Field(form, "passid") == "" || memo == "") return Json(-1, "passid or Memo does not decrypt");
-            string[] pass = FindPass(form);
-            if (pass == null) return Json(-1, "no pass " + Field(form, "passid"));
-            lock (Memos) Memos[int.Parse(pass[0])] = memo;
-            Console.WriteLine("SetPsasMemo {0}: {1}", pass[0], memo);
+            string id = Field(form, "passid"), memo = Field(form, "Memo");
+            if (id == "" || memo == "") return Json(-1, "passid or Memo does not decrypt");
+            if (!Passes.Any(item => item[0] == id)) return Json(-1, "no pass " + id);
+            lock (Memos) Memos[int.Parse(id)] = memo;
+            Console.WriteLine("SetPsasMemo {0}: {1}", id, memo);
             return Json(1, "memo saved");
         }
 
