@@ -82,6 +82,7 @@ namespace LinkArtifactSocket
                     req.Timeout = 30000;
                     if (useragent_post == string.Empty) { useragent_post = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1)"; }
                     req.UserAgent = useragent_post;
+                    req.CookieContainer = CookieContainer_Post;
                     HttpWebResponse httpWebResponse = req.GetResponse() as HttpWebResponse;
                     if (httpWebResponse.ContentEncoding.ToLower() == "gzip")//如果使用了GZip则先解压
                     {
@@ -94,8 +95,8 @@ namespace LinkArtifactSocket
                             httpWebResponse.Close();
                             return req.CookieContainer;
                         }
-                        catch
-                        { }
+                        catch (Exception ex)
+                        { httpWebResponse.Close(); throw new WebException(ex.Message, ex); }
                     }
                     if (keepalive)
                     {
@@ -165,8 +166,8 @@ namespace LinkArtifactSocket
                         httpWebResponse.Close();
                         return req.CookieContainer;
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    { httpWebResponse.Close(); throw new WebException(ex.Message, ex); }
                 }
                 if (keepalive)
                 {
@@ -805,7 +806,7 @@ System.Net.Security.SslPolicyErrors errors)
                 }
             }
             catch
-            { }
+            { throw; }
 
             return dt;
         }
@@ -883,7 +884,7 @@ System.Net.Security.SslPolicyErrors errors)
             {
                 bts[0] = (byte)int.Parse(m.Groups[2].Value, NumberStyles.HexNumber);
                 bts[1] = (byte)int.Parse(m.Groups[1].Value, NumberStyles.HexNumber);
-                r += Encoding.Unicode.GetString(bts);
+                r += (char)(bts[1] << 8 | bts[0]);
             }
             return r;
         }
@@ -970,9 +971,9 @@ System.Net.Security.SslPolicyErrors errors)
             {
                 return Encrypt(original, "DEFAULT_KEY_PLACEHOLDER");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.ToString();
+                return "";
             }
 
         }
@@ -1023,9 +1024,9 @@ System.Net.Security.SslPolicyErrors errors)
                 byte[] Key = Encoding.Default.GetBytes(key);
                 return Convert.ToBase64String(Encrypt(Original, Key));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.ToString();
+                return "";
             }
         }
 

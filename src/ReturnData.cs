@@ -43,10 +43,13 @@ namespace LinkArtifactSocket
             try
             {
                 // This first tries a msg that is the last field, ending in "}. If that gives
-                // nothing, it tries a msg followed by another field, ending in ",.
-                this.Msg = NewC.GetString(Data.ToLower(), "\"msg\":\"", "\"}", true, 0);
-                if (string.IsNullOrEmpty(this.Msg))
-                    this.Msg = NewC.GetString(Data.ToLower(), "\"msg\":\"", "\",", true, 0);
+                // nothing, or runs on into other fields, it tries a msg followed by another field,
+                // ending in ",. The key is found in any case; the msg keeps the reply's own case.
+                int at = Data.IndexOf("\"msg\":\"", StringComparison.OrdinalIgnoreCase);
+                string key = at < 0 ? "\"msg\":\"" : Data.Substring(at, 7);
+                this.Msg = NewC.GetString(Data, key, "\"}", true, 0);
+                if (string.IsNullOrEmpty(this.Msg) || this.Msg.Contains("\","))
+                    this.Msg = NewC.GetString(Data, key, "\",", true, 0);
             }
             catch
             {

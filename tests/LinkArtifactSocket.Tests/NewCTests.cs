@@ -32,8 +32,9 @@ namespace LinkArtifactSocket.Tests
             using (TestServer server = new TestServer(Echo))
             {
                 string msg;
-                NewC.GET_HTTP(server.Url, "", "", "", false, new CookieContainer(), false, out msg);
+                CookieContainer got = NewC.GET_HTTP(server.Url, "", "", "", false, new CookieContainer(), false, out msg);
                 Assert.Equal("GET|||", msg);
+                Assert.Equal("s=1;", NewC.GetCookieString(got));
                 NewC.GET_HTTP(server.Url + "gzip", "", "", "", false, new CookieContainer(), false, out msg);
                 Assert.Equal("压缩 GET|||", msg);
                 NewC.GET_HTTP(server.Url, server.Url, "", "", false, "a=1", false, out msg);

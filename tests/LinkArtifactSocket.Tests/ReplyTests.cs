@@ -19,6 +19,10 @@ namespace LinkArtifactSocket.Tests
             Assert.Equal(0, middle.Code);
             Assert.Equal("bad", middle.Msg);
 
+            ReturnData beforeText = new ReturnData();
+            beforeText.Analysis("{\"code\":0,\"msg\":\"bad\",\"data\":\"x\"}");
+            Assert.Equal("bad", beforeText.Msg);
+
             ReturnData none = new ReturnData();
             none.Analysis("<html>no json</html>");
             Assert.Equal(-10086, none.Code);
