@@ -170,7 +170,7 @@ namespace LinkArtifactSocket
                 }
                 else
                 {
-                    WebDownload_ wc = new WebDownload_();
+                    WebDownload wc = new WebDownload();
                     wc.Encoding = Encoding.Default;
                     wc.Headers.Add("user-agent", "Mozilla/5.0 (compatible; Baiduspider/2.0; +http://www.baidu.com/search/spider.html)");
                     wc.Headers.Add("Accept-Language", "zh-CN");
@@ -244,7 +244,7 @@ namespace LinkArtifactSocket
 
                 // Fetched without the crawler agent, bypassing caches. If the link shows here but
                 // not to the crawler, the check fails as blocking the crawler.
-                WebDownload_ wcs = new WebDownload_();
+                WebDownload wcs = new WebDownload();
                 wcs.Encoding = Encoding.UTF8; //指定下载后进行解码的文本编码
                 wcs.CachePolicy = new System.Net.Cache.HttpRequestCachePolicy(System.Net.Cache.HttpRequestCacheLevel.NoCacheNoStore); //不使用缓存
                 wcs.Headers.Add("Accept-Language", "zh-CN");

@@ -2,15 +2,11 @@ namespace LinkArtifactSocket
 {
     using System.ComponentModel;
 
-    class WebDownload
+    partial class WebDownload
     {
         /// <summary> 
         /// 必需的设计器变量。
         /// </summary>
         private IContainer components = null;
-
-        public WebDownload()
-        {
-        }
     }
 }

@@ -71,7 +71,7 @@ namespace LinkArtifactSocket
             set { _IsTrue = value; }
         }
         /// <summary>
-        /// This is separate from WebDownload_.Timeout. Setting it changes no download unless a
+        /// This is separate from WebDownload.Timeout. Setting it changes no download unless a
         /// caller copies it across.
         /// </summary>
         private int _Timeout;

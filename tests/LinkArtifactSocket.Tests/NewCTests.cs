@@ -84,7 +84,7 @@ namespace LinkArtifactSocket.Tests
             using (TestServer server = new TestServer(context => { System.Threading.Thread.Sleep(10000); return ""; }))
             {
                 Stopwatch watch = Stopwatch.StartNew();
-                WebException ex = Assert.Throws<WebException>(() => new WebDownload_(500).DownloadString(server.Url));
+                WebException ex = Assert.Throws<WebException>(() => new WebDownload(500).DownloadString(server.Url));
                 Assert.Equal(WebExceptionStatus.Timeout, ex.Status);
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(5));
             }

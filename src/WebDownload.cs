@@ -7,7 +7,7 @@ namespace LinkArtifactSocket
     /// WebClient subclass whose timeout, in milliseconds, is applied to every request it creates.
     /// The default is 20 * 1000 = 20000 ms, which is 20 seconds.
     /// </summary>
-    public class WebDownload_ : WebClient
+    public partial class WebDownload : WebClient
     {
         //设置请求时间
         private int _timeout;
@@ -18,12 +18,12 @@ namespace LinkArtifactSocket
             set { _timeout = value; }
         }
 
-        public WebDownload_()
+        public WebDownload()
         {
             this._timeout = 20 * 1000;
         }
 
-        public WebDownload_(int timeout)
+        public WebDownload(int timeout)
         {
             this._timeout = timeout;
         }
