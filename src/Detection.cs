@@ -374,12 +374,12 @@ namespace LinkArtifactSocket
             // Asks the external link-check service whether Url's page links to Link. IsZZ sends
             // ddlSearchMode 1 instead of 0.
             string returnV = "";
-            string Key = "http://link.chinaz.com/?wd=" + Url.ToLower().Replace("http://", "");
+            string queryUrl = "http://link.chinaz.com/?wd=" + Url.ToLower().Replace("http://", "");
             int ERROR = 0;
             // Makes up to four GETs with no pause, stopping at the first non-empty page.
             while (true)
             {
-                NewC.GET_HTTP(Key, Key, "", "", false, new CookieContainer(), false, out returnV);
+                NewC.GET_HTTP(queryUrl, queryUrl, "", "", false, new CookieContainer(), false, out returnV);
                 if (returnV != "")
                 {
                     break;
@@ -410,7 +410,7 @@ namespace LinkArtifactSocket
 
             sb.Append(string.Format("linkcount=&txtSiteUrl={0}&btnQuiry=%E6%9F%A5+%E8%AF%A2&linkswebsite=&ddlNofollowLink=1&ddlCheckMode=1&ddlSearchMode={1}&linkdomains=xxx.com%2Cwww.xxx.com&selall=on&selbaidupages=on&selbaidurank=on&selpr=on&selfl=on&selnofanmovefirst=on", Url, IsZZ ? "1" : "0"));
 
-            NewC.POST_SITE_DATA_Cookie(Key, Key, "", "", false, false, new CookieContainer(), sb.ToString(), false, out returnV);
+            NewC.POST_SITE_DATA_Cookie(queryUrl, queryUrl, "", "", false, false, new CookieContainer(), sb.ToString(), false, out returnV);
 
             ms = Regex.Matches(returnV, "<span name=\"linkdomain\">.*?</span>");
             foreach (Match item in ms)
